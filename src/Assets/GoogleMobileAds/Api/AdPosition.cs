@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents the position options for a banner ad.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    };
+}

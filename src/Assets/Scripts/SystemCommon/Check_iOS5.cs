@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Check_iOS5 : MonoBehaviour {
+	void Awake()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class ViewerManagerState_TRANSITION : ViewerManager_Core
+{
+}

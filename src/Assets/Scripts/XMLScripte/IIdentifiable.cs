@@ -1,0 +1,4 @@
+public interface IIdentifiable<T_TYPE>
+{
+	T_TYPE getID();
+}

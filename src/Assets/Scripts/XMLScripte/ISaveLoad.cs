@@ -1,0 +1,5 @@
+public interface ISaveLoad
+{
+	void load( SaveData iSaveData );
+	void save( SaveData iSaveData );
+}

@@ -1,0 +1,5 @@
+public interface IXMLImport
+{
+	bool Import();
+	bool Export();
+}
