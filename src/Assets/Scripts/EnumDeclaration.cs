@@ -26,6 +26,7 @@ public enum TransitionType
 
 public enum Reaction
 {
+	NONE,		// no reaction yet
 	CLOSE,		// UIを閉じる
 	YES,		// はい
 	NO,			// いいえ

@@ -15,6 +15,6 @@ public class Gimmick_ChangeView : GimmickController_Base {
     public override void Tapped(TapBehaviour iTapBehaviour) {
         base.Tapped(iTapBehaviour);
 
-        ViewerManager.GetInstance().changeView(changeViewStringID);
+        ViewerManager.GetInstance().changeView(changeViewStringID, true);
     }
 }

@@ -53,6 +53,11 @@ public class Views : XMLSingleton<Views>, ISaveLoad
         return null;
     }
 
+	// resource of a view
+	public static T_TYPE GetResource<T_TYPE>( string iStringID ) where T_TYPE : UnityEngine.Object{
+		return Resources.Load<T_TYPE>( RESOURCE_PATH_FORMAT + iStringID );
+	}
+
 	protected override void Initialize(){
 		mViewDictionary = new ViewDictionary( List, 0 );
 		

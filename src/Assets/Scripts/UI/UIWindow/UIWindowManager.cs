@@ -24,6 +24,7 @@ public class UIWindowManager : SingletonMonoBehaviour<UIWindowManager>
 	{
 		if(iText == string.Empty){ return; }
 		loadTextWindow();
+		mTextWindow.open(iResumeObject, ResponseType.NONE, Vector3.zero, iText);
 	}
 	
 	public void openItemWindow(GameObject iResumeObject, Vector3 iMoveFrom, Item iItem)
@@ -43,7 +44,8 @@ public class UIWindowManager : SingletonMonoBehaviour<UIWindowManager>
 
 	public void close()
 	{
-		mItemTextWindow.close();
+		if(mItemTextWindow){ mItemTextWindow.close(); }
+		if(mTextWindow){ mTextWindow.close(); }
 	}
 
 	/*********************/

@@ -198,7 +198,7 @@ public class SceneEnding_MAIN : SceneEnding_Core
 	private void loadEndDoor()
 	{
 		Transform lOriginal = Resources.Load<Transform>("UIs/EndDoor");
-		mUI_EndDoor = Instantiate(lOriginal) as Transform;
+		mUI_EndDoor = UnityEngine.Object.Instantiate(lOriginal) as Transform;
 		lOriginal = null;
 		Resources.UnloadAsset(lOriginal);
 	}

@@ -37,7 +37,7 @@ public class SubViewer : Viewer
 		base.Awake ();
 	}
 	
-	private void onTappedHandler(BR_Button iButton)
+	private void onTappedHandler(BRMenuButton iButton)
 	{
 		if (iButton.name == "close"){
 			close();

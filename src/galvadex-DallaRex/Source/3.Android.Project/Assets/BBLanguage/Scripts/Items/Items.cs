@@ -70,6 +70,23 @@ public class Items : XMLSingleton<Items> , ISaveLoad
 		return null;
 	}
 
+	// resources of a string ID: the item, its icon, its window UI
+
+	public static T_TYPE GetResource<T_TYPE>(string iStringID) where T_TYPE : UnityEngine.Object
+	{
+		return Resources.Load<T_TYPE>(RESOURCE_PATH_FORMAT + iStringID);
+	}
+
+	public static T_TYPE GetIconResource<T_TYPE>(string iStringID) where T_TYPE : UnityEngine.Object
+	{
+		return Resources.Load<T_TYPE>(RESOURCE_PATH_FORMAT_ICON + iStringID);
+	}
+
+	public static T_TYPE GetWindowUIResource<T_TYPE>(string iStringID) where T_TYPE : UnityEngine.Object
+	{
+		return Resources.Load<T_TYPE>(RESOURCE_PATH_FORMAT_WINDOW_UI + iStringID);
+	}
+
 	protected override void Initialize() {
 		// 辞書構築
 		mItemDictionary = new ItemDictionary(List, 0);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Menu_Debug: the debug menu
+/// </summary>
+public class Menu_Debug : BRMenu
+{
+}
