@@ -322,40 +322,24 @@ namespace UnityEngine
 		/**********/
 		/* fields */
 		/**********/
-		// what Instantiate copies: the engine's own state, and the game's public or [SerializeField] fields
-		internal static FieldInfo[] copiedFields(Type iType)
+		// the game's public or [SerializeField] fields; with the engine's own state too, what Instantiate copies
+		internal static FieldInfo[] fields(Type iType, bool iWithEngine)
 		{
+			Dictionary<Type, FieldInfo[]> lCache = iWithEngine ? sCopied : sSerialized;
 			FieldInfo[] lFields;
-			if (sCopied.TryGetValue(iType, out lFields)) return lFields;
+			if (lCache.TryGetValue(iType, out lFields)) return lFields;
 			List<FieldInfo> lList = new List<FieldInfo>();
 			for (Type lType = iType; lType != typeof(Object); lType = lType.BaseType)
 			{
+				bool lIsEngine = lType.Namespace == "UnityEngine";
+				if (lIsEngine && !iWithEngine) continue;
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (lField.IsNotSerialized) continue;
-					if (lType.Namespace == "UnityEngine" || isSerialized(lField)) lList.Add(lField);
+					if (!lField.IsNotSerialized && (lIsEngine || isSerialized(lField))) lList.Add(lField);
 				}
 			}
 			lFields = lList.ToArray();
-			sCopied[iType] = lFields;
-			return lFields;
-		}
-
-		internal static FieldInfo[] serializedFields(Type iType)
-		{
-			FieldInfo[] lFields;
-			if (sSerialized.TryGetValue(iType, out lFields)) return lFields;
-			List<FieldInfo> lList = new List<FieldInfo>();
-			for (Type lType = iType; lType != typeof(Object); lType = lType.BaseType)
-			{
-				if (lType.Namespace == "UnityEngine") continue;
-				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (!lField.IsNotSerialized && isSerialized(lField)) lList.Add(lField);
-				}
-			}
-			lFields = lList.ToArray();
-			sSerialized[iType] = lFields;
+			lCache[iType] = lFields;
 			return lFields;
 		}
 
@@ -367,7 +351,7 @@ namespace UnityEngine
 		// what Unity's serializer gives a new component: "" strings, empty arrays, new [Serializable] classes
 		internal static void setSerializedDefaults(Component iComponent)
 		{
-			foreach (FieldInfo lField in serializedFields(iComponent.GetType()))
+			foreach (FieldInfo lField in fields(iComponent.GetType(), false))
 			{
 				Type lType = lField.FieldType;
 				if (lField.GetValue(iComponent) != null || lField.IsInitOnly) continue;

@@ -69,7 +69,6 @@ namespace UnityEngine
 			{
 				if (lPair.Key is Component) copyFields((Component)lPair.Key, (Component)lPair.Value, lCopies);
 			}
-			lCopy.transform.localPosition = lOriginal.transform.localPosition;
 			Host.awakeTree(lCopy);
 			return lCopies[iOriginal];
 		}
@@ -122,7 +121,7 @@ namespace UnityEngine
 
 		private static void copyFields(Component iFrom, Component iTo, Dictionary<Object, Object> iCopies)
 		{
-			foreach (FieldInfo lField in Host.copiedFields(iFrom.GetType()))
+			foreach (FieldInfo lField in Host.fields(iFrom.GetType(), true))
 			{
 				lField.SetValue(iTo, remap(lField.GetValue(iFrom), iCopies));
 			}

@@ -181,7 +181,7 @@ namespace UnityEngine
 			if (typeof(T) == typeof(GameObject)) return lObject as T;
 			Component lComponent = lObject.AddComponent(typeof(T));
 			if (lComponent is Animation) ((Animation)lComponent).clip = blankClip(lName);
-			foreach (FieldInfo lField in Host.serializedFields(typeof(T)))
+			foreach (FieldInfo lField in Host.fields(typeof(T), false))
 			{
 				fillField(lComponent, lField);
 			}

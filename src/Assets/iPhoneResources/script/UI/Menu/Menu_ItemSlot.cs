@@ -113,7 +113,7 @@ public class Menu_ItemSlot : BRMenu, ISaveLoad {
 
 	public bool isSelectedItem(Item iItem)
 	{
-		return iItem != null && iItem == mSelectedItem;
+		return iItem == mSelectedItem;
 	}
 
 	public void releaseSelectSlot()
