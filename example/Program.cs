@@ -74,8 +74,8 @@ public static class Game
 	{
 		buildCommon();
 		add<BRInputManager>("BRInputManager");
-		add<GimmickManager>("GimmickManager");
 		add<Items>("Items", null, Vector3.zero, delegate(Items iItems) { import(iItems, "Items"); });
+		add<GimmickManager>("GimmickManager");
 		add<Gimmicks>("Gimmicks", null, Vector3.zero, delegate(Gimmicks iGimmicks) { import(iGimmicks, "Gimmicks"); });
 		add<Views>("Views", null, Vector3.zero, delegate(Views iViews) { import(iViews, "Views"); });
 		add<BrightnessManager>("BrightnessManager");
