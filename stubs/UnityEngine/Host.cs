@@ -357,7 +357,7 @@ namespace UnityEngine
 				if (lField.GetValue(iComponent) != null || lField.IsInitOnly) continue;
 				if (lType == typeof(string)) lField.SetValue(iComponent, string.Empty);
 				else if (lType.IsArray) lField.SetValue(iComponent, Array.CreateInstance(lType.GetElementType(), 0));
-				else if (lType.IsClass && !typeof(Object).IsAssignableFrom(lType) && lType.IsSerializable && lType.GetConstructor(Type.EmptyTypes) != null)
+				else if (lType.IsClass && !typeof(Object).IsAssignableFrom(lType) && lType.IsDefined(typeof(SerializableAttribute), false) && lType.GetConstructor(Type.EmptyTypes) != null)
 				{
 					lField.SetValue(iComponent, Activator.CreateInstance(lType));
 				}

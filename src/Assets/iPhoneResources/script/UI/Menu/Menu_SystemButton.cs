@@ -19,6 +19,7 @@ public class Menu_SystemButton : BRMenu {
 	{
 		if(mAnimationing) return;
 		if(iButton.name == openButton.name){
+			mAnimationing = true;
 			if(mIsOpen){
 				close();
 			}else{
@@ -72,6 +73,7 @@ public class Menu_SystemButton : BRMenu {
 	//
 	private void onFinishOpenCloseAnimation()
 	{
+		if(!mAnimationing) return;	// once for all the buttons
 		mAnimationing = false;
 		mIsOpen = !mIsOpen;// フラグが逆転
 	}
