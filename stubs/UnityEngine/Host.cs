@@ -335,7 +335,7 @@ namespace UnityEngine
 				if (lIsEngine && !iWithEngine) continue;
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!lField.IsNotSerialized && (lIsEngine || isSerialized(lField))) lList.Add(lField);
+					if (!lField.IsDefined(typeof(NonSerializedAttribute), false) && (lIsEngine || isSerialized(lField))) lList.Add(lField);
 				}
 			}
 			lFields = lList.ToArray();
