@@ -74,6 +74,28 @@ public abstract class GameTest : IDisposable
 		});
 	}
 
+	// a button of the menu of that type in the scene
+	protected static Transform button<T>(string iName) where T : Component
+	{
+		return ((T)UnityEngine.Object.FindObjectOfType(typeof(T))).transform.Find(iName);
+	}
+
+	protected static Transform slot(int iIndex)
+	{
+		return button<Menu_ItemSlot>("Slot_" + iIndex);
+	}
+
+	// the items whose icons the slots show, in order
+	protected static string slots()
+	{
+		string lShown = "";
+		for (int i = 0; i < 5; i++)
+		{
+			if (slot(i).childCount > 0) lShown += " " + slot(i).GetChild(0).name.Replace("ItemIcon_", "").Replace("(Clone)", "");
+		}
+		return lShown.Trim();
+	}
+
 	protected static string currentView()
 	{
 		return ViewerManager.GetInstance().getFrontViewer().getCurrentView().getView().getStringID();

@@ -16,19 +16,6 @@ public abstract class ItemTest : GameTest
 
 	protected static Item selected() { return Menu_ItemSlot.getInstamce().getSelectedItem(); }
 
-	protected static Transform slot(int iIndex) { return Menu_ItemSlot.getInstamce().transform.Find("Slot_" + iIndex); }
-
-	// the items whose icons the slots show, in order
-	protected static string slots()
-	{
-		string lShown = "";
-		for (int i = 0; i < 5; i++)
-		{
-			if (slot(i).childCount > 0) lShown += " " + slot(i).GetChild(0).name.Replace("ItemIcon_", "").Replace("(Clone)", "");
-		}
-		return lShown.Trim();
-	}
-
 	// a flick down, after a frame without the finger
 	protected static void flickDown()
 	{

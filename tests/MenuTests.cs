@@ -30,7 +30,7 @@ public class MenuTests : GameTest
 	{
 		load(Scene.MAIN);
 		run(10);
-		tap(((Component)Object.FindObjectOfType(typeof(Menu_Main))).transform.Find("Btn_Home"));
+		tap(button<Menu_Main>("Btn_Home"));
 		runUntil(Scene.TITLE);
 	}
 

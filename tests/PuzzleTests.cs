@@ -28,7 +28,7 @@ public class PuzzleTests : GameTest
 	private static void select(string iItemID, int iSlot = 0)
 	{
 		Menu_ItemSlot.getInstamce().addItem(iItemID);
-		tap(Menu_ItemSlot.getInstamce().transform.Find("Slot_" + iSlot));
+		tap(slot(iSlot));
 	}
 
 	private static Transform switchPadlock()
@@ -190,7 +190,7 @@ public class PuzzleTests : GameTest
 		Assert.False(lOrange.isSwitch());
 		press(lOrange, "TapPanelRange");
 		Assert.Equal(0, lOrange.panelLocator.childCount);
-		Assert.Equal(1, Menu_ItemSlot.getInstamce().transform.Find("Slot_0").childCount);
+		Assert.Equal(1, slot(0).childCount);
 		select("Panel_Red");
 		press(lOrange, "TapPanelRange");
 		select("Panel_Yellow");

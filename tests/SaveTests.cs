@@ -13,15 +13,9 @@ public class SaveTests : GameTest
 		load(Scene.MAIN);
 	}
 
-	private static string slotIcon(int iIndex)
-	{
-		Transform lSlot = Menu_ItemSlot.getInstamce().transform.Find("Slot_" + iIndex);
-		return lSlot.childCount > 0 ? lSlot.GetChild(0).name : null;
-	}
-
 	private static void tapHome()
 	{
-		tap(((Menu_Main)Object.FindObjectOfType(typeof(Menu_Main))).transform.Find("Btn_Home"));
+		tap(button<Menu_Main>("Btn_Home"));
 	}
 
 	// the entrance (gimmick 10) with one blue panel switch: its lamp, panel place and input button
@@ -44,9 +38,7 @@ public class SaveTests : GameTest
 	// items, gimmicks, previous views, light, then the panels of a new entrance, as they stand
 	private static void assertProgress(bool iMade)
 	{
-		Assert.Equal(iMade ? "ItemIcon_Battery(Clone)" : null, slotIcon(0));
-		Assert.Equal(iMade ? "ItemIcon_TVController(Clone)" : null, slotIcon(1));
-		Assert.Null(slotIcon(2));
+		Assert.Equal(iMade ? "Battery TVController" : "", slots());
 		Assert.Equal(iMade, Items.GetInstance().GetItem("Panel_Blue").isUsed());
 		Assert.Equal(iMade, Gimmicks.GetInstance().GetGimmick(10).isFinish());
 		Assert.Equal(iMade ? 1 : 0, Views.GetInstance().GetView("Wall_2").getPrevViewID());
@@ -70,7 +62,7 @@ public class SaveTests : GameTest
 		// a look to the side, the blue panel into the entrance, its lamp lit, the light off
 		flick(-400, 0);
 		Assert.Equal("Wall_2", currentView());
-		tap(lSlot.transform.Find("Slot_1"));
+		tap(slot(1));
 		tap(lPanel.transform.Find("TapPanelRange"));
 		tap(lPanel.transform.Find("Button"));
 		tap(lLight);
@@ -82,7 +74,7 @@ public class SaveTests : GameTest
 
 		tapHome();
 		runUntil(Scene.TITLE);
-		tap(((Menu_Title)Object.FindObjectOfType(typeof(Menu_Title))).transform.Find("btn_reset"));
+		tap(button<Menu_Title>("btn_reset"));
 		runUntil(Scene.MAIN);
 		assertProgress(false);
 	}
@@ -95,14 +87,14 @@ public class SaveTests : GameTest
 		Menu_ItemSlot.getInstamce().addItem("Battery");
 		Host.pause(false);
 		restart();
-		Assert.Null(slotIcon(0));
+		Assert.Equal("", slots());
 		Menu_ItemSlot.getInstamce().addItem("Battery");
 		Host.pause(true);
 		restart();
-		Assert.Equal("ItemIcon_Battery(Clone)", slotIcon(0));
+		Assert.Equal("Battery", slots());
 		Menu_ItemSlot.getInstamce().addItem("Curtain");
 		Host.quit();
 		restart();
-		Assert.Equal("ItemIcon_Curtain(Clone)", slotIcon(1));
+		Assert.Equal("Battery Curtain", slots());
 	}
 }

@@ -3,25 +3,13 @@ using Xunit;
 
 public class TitleTests : GameTest
 {
-	private static Transform titleButton(string iName)
-	{
-		return ((Menu_Title)Object.FindObjectOfType(typeof(Menu_Title))).transform.Find(iName);
-	}
-
-	// the picture on a slot of the item slot, null when empty
-	private static string slotIcon(int iIndex)
-	{
-		Transform lSlot = Menu_ItemSlot.getInstamce().transform.Find("Slot_" + iIndex);
-		return lSlot.childCount > 0 ? lSlot.GetChild(0).name : null;
-	}
-
 	// a play with the battery in hand and time on the clock, then Btn_Home back to the title
 	private static float playThenHome()
 	{
 		load(Scene.MAIN);
 		Menu_ItemSlot.getInstamce().addItem("Battery");
 		run(30);
-		tap(((Menu_Main)Object.FindObjectOfType(typeof(Menu_Main))).transform.Find("Btn_Home"));
+		tap(button<Menu_Main>("Btn_Home"));
 		runUntil(Scene.TITLE);
 		float lTime = TimerManager.GetInstance().getTime();
 		Assert.True(lTime >= 1);
@@ -32,7 +20,7 @@ public class TitleTests : GameTest
 	public void startGoesToMain()
 	{
 		load(Scene.TITLE);
-		tap(titleButton("btn_start"));
+		tap(button<Menu_Title>("btn_start"));
 		runUntil(Scene.MAIN);
 		Assert.NotNull(Object.FindObjectOfType(typeof(Scene_Main)));
 	}
@@ -41,10 +29,10 @@ public class TitleTests : GameTest
 	public void resetClearsSaveAndTimerThenMain()
 	{
 		playThenHome();
-		tap(titleButton("btn_reset"));
+		tap(button<Menu_Title>("btn_reset"));
 		runUntil(Scene.MAIN);
 		Assert.True(TimerManager.GetInstance().getTime() < 0.1f);
-		Assert.Null(slotIcon(0));
+		Assert.Equal("", slots());
 		Assert.False(Items.GetInstance().GetItem("Battery").isUnLock());
 	}
 
@@ -67,7 +55,7 @@ public class TitleTests : GameTest
 		float lPlayed = playThenHome();
 		run(60);
 		Assert.Equal(lPlayed, TimerManager.GetInstance().getTime());
-		tap(titleButton("btn_start"));
+		tap(button<Menu_Title>("btn_start"));
 		runUntil(Scene.MAIN);
 		run(30);
 		Assert.True(TimerManager.GetInstance().getTime() >= lPlayed + 0.9f);
