@@ -15,10 +15,6 @@ namespace UnityEngine
 
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string iName) : this(iName, false)
 		{
 		}
@@ -171,11 +167,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return mGameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type iType)
-		{
-			return mGameObject.GetComponent(iType);
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component

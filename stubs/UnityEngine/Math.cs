@@ -29,7 +29,6 @@ namespace UnityEngine
 		public float z;
 
 		public Vector3(float iX, float iY, float iZ) { x = iX; y = iY; z = iZ; }
-		public Vector3(float iX, float iY) { x = iX; y = iY; z = 0; }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 iA, Vector3 iB) { return new Vector3(iA.x + iB.x, iA.y + iB.y, iA.z + iB.z); }
 		public static Vector3 operator -(Vector3 iA, Vector3 iB) { return new Vector3(iA.x - iB.x, iA.y - iB.y, iA.z - iB.z); }
 		public static Vector3 operator *(Vector3 iA, float iB) { return new Vector3(iA.x * iB, iA.y * iB, iA.z * iB); }
-		public static Vector3 operator *(float iA, Vector3 iB) { return iB * iA; }
 		public static bool operator ==(Vector3 iA, Vector3 iB) { return iA.x == iB.x && iA.y == iB.y && iA.z == iB.z; }
 		public static bool operator !=(Vector3 iA, Vector3 iB) { return !(iA == iB); }
 
@@ -56,7 +54,6 @@ namespace UnityEngine
 		public float a;
 
 		public Color(float iR, float iG, float iB, float iA) { r = iR; g = iG; b = iB; a = iA; }
-		public Color(float iR, float iG, float iB) { r = iR; g = iG; b = iB; a = 1; }
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
@@ -86,7 +83,6 @@ namespace UnityEngine
 	{
 		public static float Min(float iA, float iB) { return iA < iB ? iA : iB; }
 		public static float Max(float iA, float iB) { return iA > iB ? iA : iB; }
-		public static float Clamp(float iValue, float iMin, float iMax) { return iValue < iMin ? iMin : (iValue > iMax ? iMax : iValue); }
 		public static int Clamp(int iValue, int iMin, int iMax) { return iValue < iMin ? iMin : (iValue > iMax ? iMax : iValue); }
 	}
 
