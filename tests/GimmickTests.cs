@@ -33,7 +33,7 @@ public class GimmickTests : GameTest
 	[Fact]
 	public void drawerOpensAndClosesOnTaps()
 	{
-		Gimmick_Drawer lDrawer = gimmick<Gimmick_Drawer>(5, at(0, 0), i => { i.openObject = child(i, "Open"); i.closeObject = child(i, "Close"); });
+		Gimmick_Drawer lDrawer = gimmick<Gimmick_Drawer>(5, at(0, 0), iPart => { iPart.openObject = child(iPart, "Open"); iPart.closeObject = child(iPart, "Close"); });
 		Assert.True(lDrawer.closeObject.activeSelf && !lDrawer.openObject.activeSelf);
 		tap(lDrawer);
 		Assert.True(lDrawer.openObject.activeSelf && !lDrawer.closeObject.activeSelf);
@@ -65,12 +65,12 @@ public class GimmickTests : GameTest
 			Menu_ItemSlot.getInstamce().addItem("Curtain");
 			Menu_ItemSlot.getInstamce().removeItem("Curtain");
 		}
-		ViewBrightness lView = Game.add<ViewBrightness>("ViewBrightness", null, Vector3.zero, i =>
+		ViewBrightness lView = Game.add<ViewBrightness>("ViewBrightness", null, Vector3.zero, iPart =>
 		{
-			i.lightOFF_CurtainOFF = child(i, "OffOff");
-			i.lightOFF_CurtainON = child(i, "OffOn");
-			i.lightON_CurtainOFF = child(i, "OnOff");
-			i.lightON_CurtainON = child(i, "OnOn");
+			iPart.lightOFF_CurtainOFF = child(iPart, "OffOff");
+			iPart.lightOFF_CurtainON = child(iPart, "OffOn");
+			iPart.lightON_CurtainOFF = child(iPart, "OnOff");
+			iPart.lightON_CurtainON = child(iPart, "OnOn");
 		});
 		GameObject lOn = iCurtain ? lView.lightON_CurtainON : lView.lightON_CurtainOFF;
 		GameObject lOff = iCurtain ? lView.lightOFF_CurtainON : lView.lightOFF_CurtainOFF;
@@ -87,11 +87,11 @@ public class GimmickTests : GameTest
 	[Fact]
 	public void gimmicksFollowTheOneThatFinishes()
 	{
-		GImmick_TapFinish lKey = gimmick<GImmick_TapFinish>(8, at(0, 200), i => { i.finishObject = child(i, "Finish"); i.unFinishObject = child(i, "UnFinish"); });
-		Gimmick_OpenClose_CheckGimmick lDoor = gimmick<Gimmick_OpenClose_CheckGimmick>(1, at(-200, 0), i => i.checkGimmickID = 8);
-		Gimmick_TappedOpenClose_CheckGimmick lLid = gimmick<Gimmick_TappedOpenClose_CheckGimmick>(2, at(0, 0), i => i.checkGimmickID = 8);
-		Gimmick_Destroy_CheckGimmick lCover = gimmick<Gimmick_Destroy_CheckGimmick>(3, at(200, 0), i => i.checkGimmickID = 8);
-		Gimmick_Model_CheckGimmick lModel = gimmick<Gimmick_Model_CheckGimmick>(4, at(200, -200), i => i.keyGimmickID = 8);
+		GImmick_TapFinish lKey = gimmick<GImmick_TapFinish>(8, at(0, 200), iPart => { iPart.finishObject = child(iPart, "Finish"); iPart.unFinishObject = child(iPart, "UnFinish"); });
+		Gimmick_OpenClose_CheckGimmick lDoor = gimmick<Gimmick_OpenClose_CheckGimmick>(1, at(-200, 0), iPart => iPart.checkGimmickID = 8);
+		Gimmick_TappedOpenClose_CheckGimmick lLid = gimmick<Gimmick_TappedOpenClose_CheckGimmick>(2, at(0, 0), iPart => iPart.checkGimmickID = 8);
+		Gimmick_Destroy_CheckGimmick lCover = gimmick<Gimmick_Destroy_CheckGimmick>(3, at(200, 0), iPart => iPart.checkGimmickID = 8);
+		Gimmick_Model_CheckGimmick lModel = gimmick<Gimmick_Model_CheckGimmick>(4, at(200, -200), iPart => iPart.keyGimmickID = 8);
 		Assert.True(lKey.finishObject.activeSelf && !lKey.unFinishObject.activeSelf);
 		tap(lLid);	// locked: stays shut
 		Assert.False(lLid.isOpen() || lDoor.isOpen());
@@ -109,10 +109,10 @@ public class GimmickTests : GameTest
 	public void gimmicksMadeAfterTheFinishFollowAtOnce()
 	{
 		tap(gimmick<GImmick_TapFinish>(8, at(0, 200)));
-		Gimmick_OpenClose_CheckGimmick lDoor = gimmick<Gimmick_OpenClose_CheckGimmick>(1, at(-200, 0), i => i.checkGimmickID = 8);
-		Gimmick_Destroy_CheckGimmick lCover = gimmick<Gimmick_Destroy_CheckGimmick>(3, at(200, 0), i => i.checkGimmickID = 8);
-		Gimmick_Destroy_CheckGimmick lStray = gimmick<Gimmick_Destroy_CheckGimmick>(4, at(0, 0), i => i.checkGimmickID = 99);
-		Gimmick_Model_CheckGimmick lModel = gimmick<Gimmick_Model_CheckGimmick>(5, at(200, -200), i => i.keyGimmickID = 8);
+		Gimmick_OpenClose_CheckGimmick lDoor = gimmick<Gimmick_OpenClose_CheckGimmick>(1, at(-200, 0), iPart => iPart.checkGimmickID = 8);
+		Gimmick_Destroy_CheckGimmick lCover = gimmick<Gimmick_Destroy_CheckGimmick>(3, at(200, 0), iPart => iPart.checkGimmickID = 8);
+		Gimmick_Destroy_CheckGimmick lStray = gimmick<Gimmick_Destroy_CheckGimmick>(4, at(0, 0), iPart => iPart.checkGimmickID = 99);
+		Gimmick_Model_CheckGimmick lModel = gimmick<Gimmick_Model_CheckGimmick>(5, at(200, -200), iPart => iPart.keyGimmickID = 8);
 		run(1);
 		Assert.True(lDoor.isOpen());
 		Assert.True(lCover == null && lStray == null && lModel == null);

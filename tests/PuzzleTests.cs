@@ -17,10 +17,10 @@ public class PuzzleTests : GameTest
 	// a tappable part in front of its gimmick
 	private static T part<T>(string iName, Transform iParent, float iX) where T : Component
 	{
-		return Game.add<T>(iName, iParent, new Vector3(iX, 0, -10), i =>
+		return Game.add<T>(iName, iParent, new Vector3(iX, 0, -10), iPart =>
 		{
-			i.gameObject.AddComponent<TapTypeBehaviour>();
-			i.gameObject.AddComponent<BoxCollider>().size = new Vector3(50, 50, 1);
+			iPart.gameObject.AddComponent<TapTypeBehaviour>();
+			iPart.gameObject.AddComponent<BoxCollider>().size = new Vector3(50, 50, 1);
 		});
 	}
 
@@ -34,11 +34,11 @@ public class PuzzleTests : GameTest
 	private static Transform switchPadlock()
 	{
 		Transform lNumbers = null;
-		gimmick<Gimmick_PadlockWithPassword>(8, new Vector3(0, 0, 90), i =>
+		gimmick<Gimmick_PadlockWithPassword>(8, new Vector3(0, 0, 90), iPart =>
 		{
-			i.correctNumbers = new[] { 1, 3 };
+			iPart.correctNumbers = new[] { 1, 3 };
 			lNumbers = new GameObject("Numbers").transform;
-			lNumbers.parent = i.transform;
+			lNumbers.parent = iPart.transform;
 			for (int n = 0; n < 10; n++) part<Switch>("Number_00" + n, lNumbers, -270 + 60 * n);
 		});
 		return lNumbers;
@@ -46,34 +46,34 @@ public class PuzzleTests : GameTest
 
 	private static InputNumber[] numberPadlock()
 	{
-		return gimmick<Gimmick_PadLockWithNumbers>(9, new Vector3(0, 0, 90), i =>
+		return gimmick<Gimmick_PadLockWithNumbers>(9, new Vector3(0, 0, 90), iPart =>
 		{
-			i.correctNumbers = new[] { 2, 0, 1 };
-			for (int n = 0; n < 3; n++) part<PasswordInputNumber>("Digit_" + n, i.transform, -60 + 60 * n);
+			iPart.correctNumbers = new[] { 2, 0, 1 };
+			for (int n = 0; n < 3; n++) part<PasswordInputNumber>("Digit_" + n, iPart.transform, -60 + 60 * n);
 		}).GetComponentsInChildren<InputNumber>();
 	}
 
 	private static Gimmick_TVController tv()
 	{
-		return gimmick<Gimmick_TVController>(3, new Vector3(0, 0, 90), i =>
+		return gimmick<Gimmick_TVController>(3, new Vector3(0, 0, 90), iPart =>
 		{
-			i.screenLocator = new GameObject("Screen").transform;
-			i.channelLocator = new GameObject("Channel").transform;
-			i.tv_switch = Game.add<Switch>("Switch", i.transform);
+			iPart.screenLocator = new GameObject("Screen").transform;
+			iPart.channelLocator = new GameObject("Channel").transform;
+			iPart.tv_switch = Game.add<Switch>("Switch", iPart.transform);
 		});
 	}
 
 	// a lamp of the entrance with its button and its place for a panel
 	private static PanelSwitch panelSwitch(Gimmick_Entrance iEntrance, PanelColor iColor, float iX)
 	{
-		return Game.add<PanelSwitch>("PanelSwitch", iEntrance.transform, new Vector3(iX, 0, -10), i =>
+		return Game.add<PanelSwitch>("PanelSwitch", iEntrance.transform, new Vector3(iX, 0, -10), iPart =>
 		{
-			i.correctColor = iColor;
-			i.gimmiickEntrance = iEntrance;
-			i.lampSwitch = Game.add<Switch>("Lamp", i.transform);
-			i.panelLocator = new GameObject("PanelLocator").transform;
-			Game.button<BRMenuButton>("Button", i.transform, new Vector3(0, -60, 0));
-			Game.button<BRMenuButton>("TapPanelRange", i.transform, new Vector3(0, 60, 0));
+			iPart.correctColor = iColor;
+			iPart.gimmiickEntrance = iEntrance;
+			iPart.lampSwitch = Game.add<Switch>("Lamp", iPart.transform);
+			iPart.panelLocator = new GameObject("PanelLocator").transform;
+			Game.button<BRMenuButton>("Button", iPart.transform, new Vector3(0, -60, 0));
+			Game.button<BRMenuButton>("TapPanelRange", iPart.transform, new Vector3(0, 60, 0));
 		});
 	}
 
