@@ -97,7 +97,6 @@ namespace UnityEngine
 	{
 		public float time;
 		public float speed = 1;
-		public string name;
 		internal float mLength;
 		internal bool mPlayed;
 
@@ -143,7 +142,6 @@ namespace UnityEngine
 			if (lState == null)
 			{
 				lState = new AnimationState();
-				lState.name = iName;
 				lState.mLength = clip != null && clip.name == iName ? clip.length : 0;
 				mStates[iName] = lState;
 			}
