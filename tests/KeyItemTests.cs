@@ -41,6 +41,26 @@ public class KeyItemTests : ItemTest
 		Assert.True(lGimmick == null);
 	}
 
+	// the door asks for its key item and keeps it in hand
+	[Fact]
+	public void changeSceneGimmickGoesOnWithItsKeyItemKeptInHand()
+	{
+		mainWith("PhotoFrame");
+		Gimmick_ChangeScene_UseItem lDoor = gimmick<Gimmick_ChangeScene_UseItem>(11, ROOM, delegate(Gimmick_ChangeScene_UseItem iGimmick)
+		{
+			iGimmick.changeScene = Scene.ENDING;
+			iGimmick.keyItemStringID = "PhotoFrame";
+		});
+		tap(lDoor);
+		run(60);
+		Assert.Equal(Scene.MAIN.ToString(), Host.getSceneName());
+		tap(slot(0));
+		tap(lDoor);
+		Assert.Equal("PhotoFrame", slots());
+		Assert.False(item("PhotoFrame").isUsed());
+		runUntil(Scene.ENDING);
+	}
+
 	[Fact]
 	public void curtainDimsTheView()
 	{
@@ -70,6 +90,7 @@ public class KeyItemTests : ItemTest
 			iGimmick.keyItemID = 3;
 			iGimmick.changeViewStringID = "Desk";
 			iGimmick.tappedComment = "Locked.";
+			iGimmick.itemUseComment = "The remote opens it.";
 		});
 		tap(lGimmick);
 		run(1);
@@ -80,6 +101,7 @@ public class KeyItemTests : ItemTest
 		tap(lGimmick);
 		run(15);
 		Assert.Equal("Desk", currentView());
+		Assert.Equal("The remote opens it.", comment());
 		Assert.True(item("TVController").isUsed());
 		// once the key item is used, the way stays open
 		flickDown();

@@ -31,7 +31,7 @@ public class GimmickManager : SingletonMonoBehaviour<GimmickManager> {
             return false;
         }
 
-        return mMenu_ItemSlot.useSelectItem();
+        return !iIsKeyItemDelete || mMenu_ItemSlot.useSelectItem();
     }
 
     private bool isMenuItemSlotSelectedItem(Item iItem) {

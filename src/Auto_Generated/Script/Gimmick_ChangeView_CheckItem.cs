@@ -27,8 +27,8 @@ public class Gimmick_ChangeView_CheckItem : Gimmick_ChangeView {
                 }
                 return;
             } else {
-                if (tappedComment != string.Empty) {
-                    UIWindowManager.GetInstance().openTextWindow(this.gameObject, tappedComment);
+                if (itemUseComment != string.Empty) {
+                    UIWindowManager.GetInstance().openTextWindow(this.gameObject, itemUseComment);
                 }
             }
         }
