@@ -49,4 +49,16 @@ public class EndingTests : GameTest
 		Assert.Equal(1, lMenus);
 		Assert.True(Scene_Ending.GetInstance().isState(EndingState.MAIN));
 	}
+
+	// a state looked up by its ID leaves the current state as it was
+	[Fact]
+	public void stateLookupKeepsCurrentState()
+	{
+		BR_FSM<EndingState, Scene_Ending> lFSM = new BR_FSM<EndingState, Scene_Ending>().Init(null);
+		lFSM.AddState(EndingState.BEGAN, new BR_FSMState<EndingState, Scene_Ending>());
+		lFSM.AddState(EndingState.MAIN, new BR_FSMState<EndingState, Scene_Ending>());
+		lFSM.ChangeState(EndingState.BEGAN);
+		Assert.Equal(EndingState.MAIN, lFSM.GetState(EndingState.MAIN).GetID());
+		Assert.Equal(EndingState.BEGAN, lFSM.GetID());
+	}
 }

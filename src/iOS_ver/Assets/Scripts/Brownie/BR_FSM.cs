@@ -67,7 +67,6 @@ public class BR_FSM<T_ID, T_TYPE>
     /// <returns></returns>
     public BR_FSMState<T_ID, T_TYPE> GetState(T_ID iStateID)
     {
-        mCurrentID = iStateID;
         return mStateDictionary[iStateID];
     }
 

@@ -166,7 +166,7 @@ public class PanelSwitch : BRMenu, ISaveLoad
 	private void inputButtonAction()
 	{
 		SoundManager lSoundManager = SingletonMonoBehaviour<SoundManager>.GetInstance();
-		lSoundManager.PlaySE(SEList.NUMBER_INPUT);
+		lSoundManager.PlaySE(inputSE);
 		
 		if (lampSwitch.isSwitch()) return;
 		if (!isCorrect()) return;

@@ -151,7 +151,6 @@ public class SceneEnding_DOOR_OPEN : SceneEnding_Core
 					return;
 				} 
 				
-				mTransitionManager.whiteFadeOut();
 				mScene_Ending.changeState(EndingState.MAIN);
 			}
 		}
