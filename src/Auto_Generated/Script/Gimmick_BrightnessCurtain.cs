@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Gimmick_BrightnessCrrtain
+/// Gimmick_BrightnessCurtain
 /// </summary>
 public class Gimmick_BrightnessCurtain : Gimmick_UseItem {
 
