@@ -57,14 +57,14 @@ public class Gimmick_WoodedBox : GimmickController_Base {
     /// Creates the wooded box.
     /// </summary>
     /// <returns>The wooded box.</returns>
-    /// <param name="iResouce">I resouce.</param>
+    /// <param name="iResource">I resource.</param>
     public Transform createWoodedBox(Transform iResource) {
-        Transform lClosed = Instantiate(iResource) as Transform;
-        lClosed.parent = this.transform;
-        lClosed.transform.localPosition = Vector3.zero;
+        Transform lWoodedBox = Instantiate(iResource) as Transform;
+        lWoodedBox.parent = this.transform;
+        lWoodedBox.transform.localPosition = Vector3.zero;
         iResource = null;
         Resources.UnloadAsset(iResource);
-        return lClosed;
+        return lWoodedBox;
     }
 
 

@@ -255,18 +255,18 @@ public class BRInputManager : SingletonMonoBehaviour<BRInputManager>
         }
 
         int[] sTouchIDs = new int[TOUCH_MAX];
-        int mTouchCount = 0;
+        int sTouchCount = 0;
 
         foreach (TouchState iState in mTouchStateDictionary.Values)
         {
             if (!iState.lateUpdate())
             {
-                sTouchIDs[mTouchCount] = iState.getFingerID();
-                ++mTouchCount;
+                sTouchIDs[sTouchCount] = iState.getFingerID();
+                ++sTouchCount;
             }
         }
 
-        for (int i = 0; i < mTouchCount; ++i)
+        for (int i = 0; i < sTouchCount; ++i)
         {
             mTouchStateDictionary.Remove(sTouchIDs[i]);
         }

@@ -13,7 +13,7 @@ public class Scene_Main : SingletonMonoBehaviour<Scene_Main>
 		
 		SingletonMonoBehaviour<AdmobSettings>.GetInstance().BannerViewShow();
 		SingletonMonoBehaviour<SoundManager>.GetInstance().StopBGM(2);
-		Invoke("playMainSE", 2.0f);
+		Invoke("playMainBGM", 2.0f);
 		
 		mTimerManager = SingletonMonoBehaviour<TimerManager>.GetInstance();
 		mTimerManager.start();
@@ -26,7 +26,7 @@ public class Scene_Main : SingletonMonoBehaviour<Scene_Main>
 	}
     #endregion
 	
-	private void playMainSE()
+	private void playMainBGM()
 	{
 		SingletonMonoBehaviour<SoundManager>.GetInstance().PlayBGM(BGMList.MAIN, 0.5f, 0.0f);
 	}

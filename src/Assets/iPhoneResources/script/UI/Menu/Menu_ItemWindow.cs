@@ -71,8 +71,8 @@ public class Menu_ItemWindow : BRMenu {
 		}
 	}
 
-	private void tapped_AirController(Item aWindowItem) {
-		replaceItem(aWindowItem, "AirController_NoCover");
+	private void tapped_AirController(Item iWindowItem) {
+		replaceItem(iWindowItem, "AirController_NoCover");
 	}
 
 	private void tapped_AirController_NoCover(Item iWindowItem) {
@@ -100,29 +100,29 @@ public class Menu_ItemWindow : BRMenu {
 	}
 
 	private void tapped_Panel_Blue() {
-		Item osItem = mMenu_ItemSlot.getSelectedItem();
-		if(osItem == null) {
+		Item pitem = mMenu_ItemSlot.getSelectedItem();
+		if(pitem == null) {
 			return;
 		}
 		Item newItem = mItems.GetItem(PANEL_ID_BLUE);
-		switch ( osItem.getStringID() ) {
-			case PANEL_ID_RED     : replaceMixItem(PANEL_ID_PURPLE, newItem, osItem);
+		switch ( pitem.getStringID() ) {
+			case PANEL_ID_RED     : replaceMixItem(PANEL_ID_PURPLE, newItem, pitem);
 				break;
-			case PANEL_ID_YELLOW  : replaceMixItem(PANEL_ID_GREEN , newItem, osItem);
+			case PANEL_ID_YELLOW  : replaceMixItem(PANEL_ID_GREEN , newItem, pitem);
 				break;
 		}
 	}
 	
 	private void tapped_Panel_Red() {
-		Item osItem = mMenu_ItemSlot.getSelectedItem();
-		if(osItem == null) {
+		Item pitem = mMenu_ItemSlot.getSelectedItem();
+		if(pitem == null) {
 			return;
 		}
 		Item newItem = mItems.GetItem(PANEL_ID_RED);
-		switch ( osItem.getStringID() ) {
-			case PANEL_ID_BLUE    : replaceMixItem(PANEL_ID_PURPLE, newItem, osItem);
+		switch ( pitem.getStringID() ) {
+			case PANEL_ID_BLUE    : replaceMixItem(PANEL_ID_PURPLE, newItem, pitem);
 				break;
-			case PANEL_ID_YELLOW  : replaceMixItem(PANEL_ID_ORANGE, newItem, osItem);
+			case PANEL_ID_YELLOW  : replaceMixItem(PANEL_ID_ORANGE, newItem, pitem);
 				break;
 		}
 	}
@@ -162,8 +162,8 @@ public class Menu_ItemWindow : BRMenu {
 	}
 
 	private void tapped_Panel_Purple() {
-		Item porangeItem = mItems.GetItem(PANEL_ID_PURPLE);
-		mMenu_ItemSlot.removeItem(porangeItem);
+		Item ppurpleItem = mItems.GetItem(PANEL_ID_PURPLE);
+		mMenu_ItemSlot.removeItem(ppurpleItem);
 		mMenu_ItemSlot.releaseSelectSlot();
 		mUIWindouManager.close();
 
