@@ -29,8 +29,7 @@ public class Gimmick_TappedOpenClose_CheckGimmick : Gimmick_TappedOpenClose {
         base.onOtherGimmickUpdate(iFinishedGimmick);
         if (checkGimmickID != iFinishedGimmick.getID()) return;
         
-        bool lIsUnlocked = isUnlocked();
-        if (lIsUnlocked) {
+        if (isUnlocked()) {
             open();
         } else {
             close();

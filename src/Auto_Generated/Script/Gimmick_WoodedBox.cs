@@ -61,7 +61,7 @@ public class Gimmick_WoodedBox : GimmickController_Base {
     public Transform createWoodedBox(Transform iResource) {
         Transform lWoodedBox = Instantiate(iResource) as Transform;
         lWoodedBox.parent = this.transform;
-        lWoodedBox.transform.localPosition = Vector3.zero;
+        lWoodedBox.localPosition = Vector3.zero;
         iResource = null;
         Resources.UnloadAsset(iResource);
         return lWoodedBox;

@@ -117,8 +117,7 @@ public class Viewer : MonoBehaviour
 	{
                 if(! isChangeable()){ return; }
 
-		ViewController viewController = createViewController(iChangeView);
-		mChangeViewController = viewController;
+		mChangeViewController = createViewController(iChangeView);
 
                 if (mCurrentView == null)
 		{
